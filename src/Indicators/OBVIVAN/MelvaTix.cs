@@ -131,9 +131,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 				// that is 10:00, half an hour after the open, before the IB close at 10:30.
 				if (Time[0].Hour == dMarketOpen.AddHours(nIBHours).Hour && Time[0].Minute == dMarketOpen.AddMinutes(30).Minute)
 				{
-					// Tags use CurrentBar, unlike the OR text tags that use nCurrentBarStart.
-					Draw.Line(this, "OPHL" + CurrentBar, false, Bars.GetTime(nCurrentBarStart), dIBHigh, Time[0].AddHours(6).AddMinutes(30), dIBHigh, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);			
-					Draw.Line(this, "OPLL" + CurrentBar, false, Bars.GetTime(nCurrentBarStart), dIBLow, Time[0].AddHours(6).AddMinutes(30), dIBLow, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);
+					Draw.Line(this, "ORH" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), dIBHigh, Time[0].AddHours(6).AddMinutes(30), dIBHigh, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);			
+					Draw.Line(this, "ORL" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), dIBLow, Time[0].AddHours(6).AddMinutes(30), dIBLow, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);
 				
 					if (bDisplayText == true)
 				  	{
