@@ -60,6 +60,11 @@ public class MelvaTixTests
 		Assert.Equal((108d, 100d), (Y(indicator, "ORH0"), Y(indicator, "ORL0")));
 		Assert.Equal("OR-high (108)", indicator.DrawObjects["ORHT0"].Text);
 		Assert.Equal("OR-low (100)", indicator.DrawObjects["ORLT0"].Text);
+
+		// Two IB hours still take the OR at 10:00, not 11:00.
+		MelvaTix twoHours = Start(m => m.IBHours = 2);
+		Feed(twoHours, Open930, Session.Take(6).ToArray());
+		Assert.Equal((108d, 100d), (Y(twoHours, "ORH0"), Y(twoHours, "ORL0")));
 	}
 
 	[Fact]

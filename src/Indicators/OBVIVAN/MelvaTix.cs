@@ -127,9 +127,9 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 				// drawn.
 				dIBMID = (dIBHigh + dIBLow)/2;
 				
-				// Matches hour open+IBHours with minute open+30. With a 9:30 open and 1 IB hour,
-				// that is 10:00, half an hour after the open, before the IB close at 10:30.
-				if (Time[0].Hour == dMarketOpen.AddHours(nIBHours).Hour && Time[0].Minute == dMarketOpen.AddMinutes(30).Minute)
+				// Matches half an hour after the open: with a 9:30 open, 10:00, before the IB close
+				// at least an hour after the open.
+				if (Time[0].Hour == dMarketOpen.AddMinutes(30).Hour && Time[0].Minute == dMarketOpen.AddMinutes(30).Minute)
 				{
 					Draw.Line(this, "ORH" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), dIBHigh, Time[0].AddHours(6).AddMinutes(30), dIBHigh, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);			
 					Draw.Line(this, "ORL" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), dIBLow, Time[0].AddHours(6).AddMinutes(30), dIBLow, eORColor, eOpenRangeLineStyle, nOpenRangeLineWidth);
