@@ -58,8 +58,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		
 		
 		private bool						bDisplayExtension			= true;
-		private double 						nExtension1					= 0.27;
-		private double 						nExtension2					= 0.618;
+		private double 						dExtension1					= 0.27;
+		private double 						dExtension2					= 0.618;
 		private Brush						eExtension1Color			= Brushes.Gold;
 		private Brush						eExtension2Color			= Brushes.Tomato;
 		private DashStyleHelper 			eExtensionLineStyle			= DashStyleHelper.DashDot;
@@ -163,19 +163,19 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					{
 						// Lower extension: low minus range times ratio. A 100 to 110 range with
 						// 0.618 gives 93.82.
-						Draw.Line(this, "IBH50D" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), (dIBLow - (dIBHigh - dIBLow)*nExtension2), Time[0].AddHours(6), (dIBLow - (dIBHigh - dIBLow)*nExtension2), eExtension2Color, eExtensionLineStyle, nExtensionLineWidth);			
-						Draw.Line(this, "IBH25D" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), (dIBLow - (dIBHigh - dIBLow)*nExtension1), Time[0].AddHours(6), (dIBLow - (dIBHigh - dIBLow)*nExtension1), eExtension1Color, eExtensionLineStyle, nExtensionLineWidth);			
+						Draw.Line(this, "IBH50D" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), (dIBLow - (dIBHigh - dIBLow)*dExtension2), Time[0].AddHours(6), (dIBLow - (dIBHigh - dIBLow)*dExtension2), eExtension2Color, eExtensionLineStyle, nExtensionLineWidth);			
+						Draw.Line(this, "IBH25D" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), (dIBLow - (dIBHigh - dIBLow)*dExtension1), Time[0].AddHours(6), (dIBLow - (dIBHigh - dIBLow)*dExtension1), eExtension1Color, eExtensionLineStyle, nExtensionLineWidth);			
 						// Upper extension: high plus range times ratio, so the same range with
 						// 0.27 gives 112.7.
-						Draw.Line(this, "IBH50" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), ((dIBHigh - dIBLow)*nExtension2 + dIBHigh), Time[0].AddHours(6), ((dIBHigh - dIBLow)*nExtension2 + dIBHigh), eExtension2Color, eExtensionLineStyle, nExtensionLineWidth);			
-						Draw.Line(this, "IBH25" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), ((dIBHigh - dIBLow)*nExtension1 + dIBHigh), Time[0].AddHours(6), ((dIBHigh - dIBLow)*nExtension1 + dIBHigh), eExtension1Color, eExtensionLineStyle, nExtensionLineWidth);
+						Draw.Line(this, "IBH50" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), ((dIBHigh - dIBLow)*dExtension2 + dIBHigh), Time[0].AddHours(6), ((dIBHigh - dIBLow)*dExtension2 + dIBHigh), eExtension2Color, eExtensionLineStyle, nExtensionLineWidth);			
+						Draw.Line(this, "IBH25" + nCurrentBarStart.ToString(), false, Bars.GetTime(nCurrentBarStart), ((dIBHigh - dIBLow)*dExtension1 + dIBHigh), Time[0].AddHours(6), ((dIBHigh - dIBLow)*dExtension1 + dIBHigh), eExtension1Color, eExtensionLineStyle, nExtensionLineWidth);
 
 						if (bDisplayText == true)
 						{
-							Draw.Text(this, "IBH25T" + nCurrentBarStart.ToString(), false, "IB-ext1 (" + ((dIBHigh - dIBLow)*nExtension1 + dIBHigh).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), ((dIBHigh - dIBLow)*nExtension1 + dIBHigh), 0, eExtension1Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
-							Draw.Text(this, "IBH50T" + nCurrentBarStart.ToString(), false, "IB-ext2 (" + ((dIBHigh - dIBLow)*nExtension2 + dIBHigh).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), ((dIBHigh - dIBLow)*nExtension2 + dIBHigh), 0, eExtension2Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
-							Draw.Text(this, "IBH25DT" + nCurrentBarStart.ToString(), false, "IB-ext1 (" + (dIBLow - (dIBHigh - dIBLow)*nExtension1).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), (dIBLow - (dIBHigh - dIBLow)*nExtension1), 0, eExtension1Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
-							Draw.Text(this, "IBH50DT" + nCurrentBarStart.ToString(), false, "IB-ext2 (" + (dIBLow - (dIBHigh - dIBLow)*nExtension2).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), (dIBLow - (dIBHigh - dIBLow)*nExtension2), 0, eExtension2Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
+							Draw.Text(this, "IBH25T" + nCurrentBarStart.ToString(), false, "IB-ext1 (" + ((dIBHigh - dIBLow)*dExtension1 + dIBHigh).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), ((dIBHigh - dIBLow)*dExtension1 + dIBHigh), 0, eExtension1Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
+							Draw.Text(this, "IBH50T" + nCurrentBarStart.ToString(), false, "IB-ext2 (" + ((dIBHigh - dIBLow)*dExtension2 + dIBHigh).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), ((dIBHigh - dIBLow)*dExtension2 + dIBHigh), 0, eExtension2Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
+							Draw.Text(this, "IBH25DT" + nCurrentBarStart.ToString(), false, "IB-ext1 (" + (dIBLow - (dIBHigh - dIBLow)*dExtension1).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), (dIBLow - (dIBHigh - dIBLow)*dExtension1), 0, eExtension1Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
+							Draw.Text(this, "IBH50DT" + nCurrentBarStart.ToString(), false, "IB-ext2 (" + (dIBLow - (dIBHigh - dIBLow)*dExtension2).ToString() + ")", Time[0].AddHours(6).AddMinutes(15), (dIBLow - (dIBHigh - dIBLow)*dExtension2), 0, eExtension2Color, fTextFont, System.Windows.TextAlignment.Left, Brushes.Transparent, Brushes.Transparent, 0);
 						}
 					}
 					
@@ -360,16 +360,16 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         [Display(Name="Extension 1 Percent", Order=3, GroupName="Extension")]
         public double Extension1
         {
-            get { return nExtension1; }
+            get { return dExtension1; }
             // Ratio of the IB range, not a percent: 0.27 means 27 percent.
-            set { nExtension1 = Math.Max(0, value); }
+            set { dExtension1 = Math.Max(0, value); }
         }
 		
         [Display(Name="Extension 2 Percent", Order=4, GroupName="Extension")]
         public double Extension2
         {
-            get { return nExtension2; }
-            set { nExtension2 = Math.Max(0, value); }
+            get { return dExtension2; }
+            set { dExtension2 = Math.Max(0, value); }
         }
 		
 		[XmlIgnore()]
